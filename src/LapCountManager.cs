@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LapCountManager : MonoBehaviour {
+
+	public int CurrentLap = 1 ;
+	
+}
