@@ -23,7 +23,7 @@ public class InappPurchases : MonoBehaviour {
 	
 	public void Buy(string sku){
 		
-		
+		AppStoreBilling.Purchase(this, sku);
 	}
 	
 	

@@ -40,7 +40,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 	
 	public void DismissInsuffientCashDialog(){
 		
-		
+		dismisdilog();
 		
 	}
 	
