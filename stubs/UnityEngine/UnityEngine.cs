@@ -22,8 +22,7 @@ namespace UnityEngine {
 				}
 			}
 			foreach (var Call in Invokes.Where(Call => Call.Due <= Clock).ToList()) {
-				Invokes.Remove(Call);
-				Call.Target.Send(Call.Method);
+				if (Invokes.Remove(Call)) Call.Target.Send(Call.Method);
 			}
 		}
 	}
