@@ -24,7 +24,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 	
 	void Start () {
 	
-		insufficientCashDilog.gameObject.SetActive(false);
+		insufficientCashDilog.SetActive(false);
 	}
 	
 	void OnEnable(){
@@ -69,7 +69,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -98,7 +98,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -127,7 +127,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -156,7 +156,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -187,7 +187,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -220,7 +220,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -246,7 +246,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				insufficientCashDilog.gameObject.SetActive(true);
+				insufficientCashDilog.SetActive(true);
 				
 				
 				
@@ -281,7 +281,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 	
 	
 	public void dismisdilog(){
-		insufficientCashDilog.gameObject.SetActive(false);
+		insufficientCashDilog.SetActive(false);
 		
 	}
 	

@@ -65,8 +65,6 @@ namespace UnityEngine {
 		
 		public bool activeSelf { get; private set; } = true;
 		
-		public GameObject gameObject { get { return this; } }
-		
 		public GameObject () { Engine.Scene.Add(this); }
 		
 		public T AddComponent<T> () where T : Component, new() {
