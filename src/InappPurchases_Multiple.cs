@@ -61,7 +61,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 			}
@@ -90,7 +90,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 
 				 
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 			}
@@ -118,7 +118,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 
 				 
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 				
@@ -148,7 +148,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				 
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 			}
@@ -178,7 +178,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				
 				 
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 				
@@ -210,7 +210,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 
 				 
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 				
@@ -237,7 +237,7 @@ public class InappPurchases_Multiple : MonoBehaviour {
 				PlayerPrefs.SetInt("TOTAL_CASH", PlayerPrefs.GetInt("TOTAL_CASH", 0) - 50000);
 				
 				
-				GameObject.FindObjectOfType<Game_Manager_CS>().GetComponent<Game_Manager_CS>().ShowPlayScreenObjects();
+				GameObject.FindObjectOfType<Game_Manager_CS>().ShowPlayScreenObjects();
 				
 				
 				
